@@ -17,7 +17,7 @@ public class GearShiftChecker : MonoBehaviour {
 	GameObject m_PlayerCar;
 	Drivetrain m_DriveTrainScript;
 	AxisCarController m_AxisCarController;
-    static GearShiftChecker pGearShiftChecker;
+    public static GearShiftChecker pGearShiftChecker;
 	
 	public float m_RPM;
 	public int m_Gear;
