@@ -74,7 +74,7 @@ public class TouchStateHandler : MonoBehaviour{
 	
 	
 	public void loadTrackSelectionScene(){
-		String scene = "Track_Selection";
+		String scene = "TokyoDriftUI_New";
 		Application.LoadLevelAsync(scene);
 	}
 	

@@ -72,7 +72,7 @@ public class RaceTests
 		Play.Load("Track_03", 3);
 		Play.Send("TouchHandler", "loadTrackSelectionScene");
 		Runner.Frame(Runner.kFrameTime);
-		Assert.Equal("Track_Selection", Application.loadedLevelName);
+		Assert.Equal(Scenes.kMenuLevel, Application.loadedLevelName);
 	}
 
 	[Fact]
