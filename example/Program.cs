@@ -10,9 +10,8 @@ public static class Program
 	{
 		Runner.Builder = Scenes.Build;
 		// -- A race level started here runs the track of its name, as if chosen in the menu
-		int track;
-		if (inArgs.Length > 0 && inArgs[0].StartsWith("Track_") && int.TryParse(inArgs[0].Substring(6), out track))
-			PlayerPrefs.SetInt("selectedtrack", track);
+		if (inArgs.Length > 0 && Scenes.RaceTrack(inArgs[0]) > 0)
+			PlayerPrefs.SetInt("selectedtrack", Scenes.RaceTrack(inArgs[0]));
 		Runner.LoadLevel(inArgs.Length > 0 ? inArgs[0] : Scenes.kBootLevel);
 		string line;
 		while ((line = Console.ReadLine()) != null)

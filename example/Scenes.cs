@@ -19,17 +19,25 @@ public static class Scenes
 	{
 		sMade.Clear();
 		sBuiltPose.Clear();
-		int track;
 		if (inLevel == kBootLevel)
 			Make("Init").AddComponent<InitScene>();
 		else if (inLevel == kMenuLevel)
 			BuildMenu();
 		else if (inLevel == kSamplesLevel)
 			BuildSamples();
-		else if (inLevel.Length == 8 && inLevel.StartsWith("Track_") && int.TryParse(inLevel.Substring(6), out track) && track >= 1 && track <= 20)
-			BuildTrack(track);
+		else if (RaceTrack(inLevel) > 0)
+			BuildTrack(RaceTrack(inLevel));
 		foreach (GameObject go in sMade)
 			sBuiltPose[go] = Pose(go.transform);
+	}
+
+	// -- The track of a race level Track_01 to Track_20, or 0 for any other level
+	public static int RaceTrack(string inLevel)
+	{
+		int track;
+		if (inLevel.Length == 8 && inLevel.StartsWith("Track_") && int.TryParse(inLevel.Substring(6), out track) && track >= 1 && track <= 20)
+			return track;
+		return 0;
 	}
 
 	static void BuildMenu()
