@@ -42,9 +42,10 @@ public class iTween : MonoBehaviour
 		Launch(inTarget, Kind.Move, new Vector3(Number(inArgs, "x", 0f), 0f, 0f), inArgs);
 	}
 
+	// -- Here the same move as MoveAdd: no object is turned while it moves
 	public static void MoveBy(GameObject inTarget, Hashtable inArgs)
 	{
-		Launch(inTarget, Kind.Move, new Vector3(Number(inArgs, "x", 0f), 0f, 0f), inArgs);
+		MoveAdd(inTarget, inArgs);
 	}
 
 	// -- In whole turns: 0.25 is 90 degrees
