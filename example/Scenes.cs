@@ -252,7 +252,7 @@ public static class Scenes
 		if (sBuiltPose.TryGetValue(inObject, out builtPose) && builtPose != Pose(inObject.transform))
 			line += " " + Pose(inObject.transform);
 		if (inObject.audio != null && inObject.audio.isPlaying)
-			line += " playing " + inObject.audio.clip.name;
+			line += " playing " + inObject.audio.clip.name + (AudioListener.volume != 1f ? " at volume " + AudioListener.volume : "");
 		if (inObject.renderer != null)
 			line += " material " + inObject.renderer.material;
 		line = inObject.active ? line + "\n" : "";

@@ -34,9 +34,10 @@ public class TouchStateHandler : MonoBehaviour{
 		
 		m_PauseButton = GameObject.Find("pausebutton");
 		
-		// Saves the starting time scale so that resume, restart and main menu put it back after
-		// pausing sets it to zero.
+		// Saves the starting time scale and volume so that resume, restart and main menu put them
+		// back after pausing sets them to zero and 0.2.
 		m_TimeScale = Time.timeScale;
+		mAudioListenerVolume = AudioListener.volume;
 	}
 		
 	
@@ -80,6 +81,7 @@ public class TouchStateHandler : MonoBehaviour{
 	
 	public void restartTrack(){
 	
+		AudioListener.volume = mAudioListenerVolume;
 		Time.timeScale = m_TimeScale;
 		TrackManager.restartTrack();
 	}
@@ -108,8 +110,8 @@ public class TouchStateHandler : MonoBehaviour{
 	
 	public void pauseGame(GameObject pGameObject){
 	
-		// Saves the volume before dimming it to 0.2 so resume can restore it. Pausing twice
-		// without resuming saves 0.2 instead.
+		// Saves the volume before dimming it to 0.2 so resume, restart and main menu can restore
+		// it. Pausing twice without resuming saves 0.2 instead.
 		mAudioListenerVolume = AudioListener.volume;
 		AudioListener.volume = 0.2f;	
 		
@@ -135,6 +137,7 @@ public class TouchStateHandler : MonoBehaviour{
 	
 	
 	public void gotoMainMenu(GameObject pGameObject){
+		AudioListener.volume = mAudioListenerVolume;
 		Time.timeScale = m_TimeScale;
 		m_PauseScreen.SetActiveRecursively(false);
 		m_PauseButton.SetActiveRecursively(true);

@@ -60,11 +60,14 @@ public class RaceTests
 		Assert.Equal("Track_03", Application.loadedLevelName);
 		Assert.False(car);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, AudioListener.volume);
 
 		Runner.Frame(Runner.kFrameTime);
+		Play.Send("TouchHandler", "pauseGame");
 		Play.Send("TouchHandler", "gotoMainMenu");
 		Runner.Frame(Runner.kFrameTime);
 		Assert.Equal(Scenes.kMenuLevel, Application.loadedLevelName);
+		Assert.Equal(1f, AudioListener.volume);
 		Play.Load("Track_03", 3);
 		Play.Send("TouchHandler", "loadMainMenu");
 		Runner.Frame(Runner.kFrameTime);
