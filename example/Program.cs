@@ -10,9 +10,11 @@ public static class Program
 	{
 		Runner.Builder = Scenes.Build;
 		// -- A race level started here runs the track of its name, as if chosen in the menu
-		if (inArgs.Length > 0 && Scenes.RaceTrack(inArgs[0]) > 0)
-			PlayerPrefs.SetInt("selectedtrack", Scenes.RaceTrack(inArgs[0]));
-		Runner.LoadLevel(inArgs.Length > 0 ? inArgs[0] : Scenes.kBootLevel);
+		string level = inArgs.Length > 0 ? inArgs[0] : Scenes.kBootLevel;
+		int track = Scenes.RaceTrack(level);
+		if (track > 0)
+			PlayerPrefs.SetInt("selectedtrack", track);
+		Runner.LoadLevel(level);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Perform(line.Trim());

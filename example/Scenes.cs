@@ -19,14 +19,15 @@ public static class Scenes
 	{
 		sMade.Clear();
 		sBuiltPose.Clear();
+		int track = RaceTrack(inLevel);
 		if (inLevel == kBootLevel)
 			Make("Init").AddComponent<InitScene>();
 		else if (inLevel == kMenuLevel)
 			BuildMenu();
 		else if (inLevel == kSamplesLevel)
 			BuildSamples();
-		else if (RaceTrack(inLevel) > 0)
-			BuildTrack(RaceTrack(inLevel));
+		else if (track > 0)
+			BuildTrack(track);
 		foreach (GameObject go in sMade)
 			sBuiltPose[go] = Pose(go.transform);
 	}

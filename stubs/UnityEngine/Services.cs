@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static void LoadLevelAsync(string inName)
 		{
-			Runner.mPendingLevel = inName;
+			LoadLevel(inName);
 		}
 
 		public static void OpenURL(string inUrl)
