@@ -10,10 +10,9 @@ public class RPMGuage : MonoBehaviour
 	private const float kMaximumNeedleRotation = 200f;				// Maximum angle of needle	
 	private const float kMaximumRPM = 9000f;						// Maximum RPM
 	/// <summary>
-	/// Equals kMaximumNeedleRotation / kMaximumRPM (200 / 9000), so 4500 RPM gives 90 - 100 = -10
-	/// degrees.
+	/// 200 / 9000, so 4500 RPM gives 90 - 100 = -10 degrees.
 	/// </summary>
-	private const float kRPMMappingScale = 0.022222223f;			// RPM mapping scale to angle
+	private const float kRPMMappingScale = kMaximumNeedleRotation / kMaximumRPM;	// RPM mapping scale to angle
 	
 	private Drivetrain m_DriveTrainScript;
 	
