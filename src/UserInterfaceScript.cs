@@ -99,7 +99,7 @@ public class UserInterfaceScript : MonoBehaviour
 		mS2L4 = GameObject.Find("TSS2L4").GetComponent<UILabel>();
 
 		// References to upgradepanel sprites
-		mLevels = new UISprite[5];
+		mLevels = new UISprite[kMaximumUpgradeLevels];
 		
 		// Slot i holds the sprite for level i, so a level value reads directly as the index.
 		mLevels[0] = GameObject.Find("UPLevel1").GetComponent<UISprite>();
@@ -291,7 +291,7 @@ public class UserInterfaceScript : MonoBehaviour
 	{
 		ioLabel.text = inTrackNumber.ToString();
 		// For example, with 6 tracks completed, tracks 1 to 6 are shown and 7 onward are hidden.
-		ioLabel.gameObject.active = ((inTrackNumber <= mCompletedTrack) ? true : false);
+		ioLabel.gameObject.active = inTrackNumber <= mCompletedTrack;
 		// The button follows the label, so a locked track cannot be pressed.
 		ioImageButton.enabled = ioLabel.gameObject.active;
 	}
