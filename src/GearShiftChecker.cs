@@ -115,17 +115,17 @@ public class GearShiftChecker : MonoBehaviour {
 		
 		for(int i = 0; i < outputTable.Count ; ++i)
 		{			
-			ArrayList pNew = (ArrayList)outputTable[i];
+			ArrayList gearRow = (ArrayList)outputTable[i];
 			
-			ArrayList tempArr = new ArrayList();
-			for(int j = 0 ; j < pNew.Count ; ++j)
+			ArrayList rpmValues = new ArrayList();
+			for(int j = 0 ; j < gearRow.Count ; ++j)
 			{				
-				tempArr.Add((System.Convert.ToDouble(pNew[j])));
-				print(System.Convert.ToDouble(pNew[j]));
+				rpmValues.Add(System.Convert.ToDouble(gearRow[j]));
+				print(System.Convert.ToDouble(gearRow[j]));
 			}
 			
 			// The row index is the key, so the loop below can look up rows by int.
-			rpmDataMap.Add(i, tempArr); 
+			rpmDataMap.Add(i, rpmValues); 
 		}		
 		
 		// More than 8 rows, or more than 8 values in a row, would go past the bounds of
@@ -133,12 +133,11 @@ public class GearShiftChecker : MonoBehaviour {
 		for(int i = 0 ; i < rpmDataMap.Count ; ++i)
 		{					
 					
-					ArrayList pList = (ArrayList)rpmDataMap[i];
+					ArrayList rpmValues = (ArrayList)rpmDataMap[i];
 					
-					for(int j = 0 ; j < pList.Count ; ++j)
+					for(int j = 0 ; j < rpmValues.Count ; ++j)
 					{
-						double ss = System.Convert.ToDouble(pList[j]);
-						mGearRatios[i,j] = (float)ss;
+						mGearRatios[i,j] = (float)System.Convert.ToDouble(rpmValues[j]);
 					}
 					
 		}
@@ -320,7 +319,6 @@ public class GearShiftChecker : MonoBehaviour {
 	    	
 		// -- Update RPM for GearChecker
     	int vel = m_DriveTrainScript.carVelocoity;
-    	int outputvel = 0;
     
     	mKmPhUILabelScript_Units.text		=	System.Convert.ToString(0);
     	mKmPhUILabelScript_Tens.text		=	System.Convert.ToString(0);
