@@ -94,7 +94,6 @@ public class TouchStateHandler : MonoBehaviour{
 		// Splits on runs of non-digits, so "Track5" gives ["", "5"] and val[1] is the first
 		// number. A name with no digits makes Convert throw.
 		string [] val = Regex.Split(name, @"\D+");
-		int prevTrack = PlayerPrefs.GetInt("selectedtrack");
 		int selectedTrack = Convert.ToInt32 (val[1]);
 		PlayerPrefs.SetInt("selectedtrack", selectedTrack);
 		PlayerPrefs.Save ();
