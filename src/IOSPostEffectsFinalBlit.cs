@@ -36,7 +36,7 @@ public class IOSPostEffectsFinalBlit : MonoBehaviour {
 		
 		if(iOSPostEffects.UseIOSPostEffects){
 
-			Graphics.Blit(iOSPostEffects.cameraRenderTexture, (RenderTexture)null, iOSPostEffects.cameraBlitMat, 3); // FINAL PASS
+			Graphics.Blit(iOSPostEffects.cameraRenderTexture, null, iOSPostEffects.cameraBlitMat, 3); // FINAL PASS
 
 		}
 	}
